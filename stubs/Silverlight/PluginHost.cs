@@ -60,7 +60,7 @@ namespace Silverlight
 
         private static void Play(string[] astrWords)
         {
-            object pTarget = astrWords[0] == "Content" ? Plugin.Content
+            object pTarget = astrWords.Length < 2 ? null : astrWords[0] == "Content" ? Plugin.Content
                 : Find(Application.Current.Windows.LastOrDefault(), astrWords[0]) ?? Find(Application.Current.RootVisual, astrWords[0]);
             EventInfo pEvent = pTarget?.GetType().GetEvent(astrWords[1]);
             PropertyInfo pProperty = pTarget?.GetType().GetProperty(astrWords[1]);
