@@ -13,7 +13,7 @@ namespace Silverlight
 {
     internal static class XamlLoader
     {
-        private static readonly XNamespace x = "http://schemas.microsoft.com/winfx/2006/xaml";
+        private static readonly XNamespace _nsXaml = "http://schemas.microsoft.com/winfx/2006/xaml";
 
         internal static void Load(object pComponent, Uri pResourceLocator)
         {
@@ -28,12 +28,12 @@ namespace Silverlight
 
         private static void Build(XElement pXml, object pElement, object pComponent, List<Action> apBindings)
         {
-            foreach (XAttribute pAttribute in pXml.Attributes().Where(pAttr => !pAttr.IsNamespaceDeclaration && pAttr.Name != x + "Class"))
+            foreach (XAttribute pAttribute in pXml.Attributes().Where(pAttr => !pAttr.IsNamespaceDeclaration && pAttr.Name != _nsXaml + "Class"))
             {
                 string strValue = pAttribute.Value;
                 EventInfo pEvent = pElement.GetType().GetEvent(pAttribute.Name.LocalName);
                 PropertyInfo pProperty = pElement.GetType().GetProperty(pAttribute.Name.LocalName);
-                if (pAttribute.Name == x + "Name")
+                if (pAttribute.Name == _nsXaml + "Name")
                 {
                     ((FrameworkElement)pElement).Name = strValue;
                     ((FrameworkElement)pComponent).NameScope[strValue] = pElement;
