@@ -14,10 +14,10 @@ namespace QuasaRa.Samples
 
             // Replaces the last path segment of the XAP URI, so ".../a/App.xap" becomes
             // ".../a/dzc_output.xml".
-            string strDZConifgLocation = Application.Current.Host.Source.AbsoluteUri;
-            strDZConifgLocation = string.Format("{0}/{1}", strDZConifgLocation.Substring(0, strDZConifgLocation.LastIndexOf("/")), "dzc_output.xml");
+            string strDZConfigLocation = Application.Current.Host.Source.AbsoluteUri;
+            strDZConfigLocation = string.Format("{0}/{1}", strDZConfigLocation.Substring(0, strDZConfigLocation.LastIndexOf("/")), "dzc_output.xml");
 
-            _msiDemo.Source = new DeepZoomImageTileSource(new Uri(strDZConifgLocation));
+            _msiDemo.Source = new DeepZoomImageTileSource(new Uri(strDZConfigLocation));
         }
 
         /// <summary>
